@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class ToAttack : MonoBehaviour
+{
+    private void OnTriggerEnter(Collider ohter)
+    {
+        if (ohter.tag == "Player")
+        {
+            Debug.Log("进入房间");
+            // LoadRoom saves the player position first, so the corridor can restore it on return.
+            ManagerBase<SceneManager>.Instance.LoadRoom("attack", progress => {
+                Debug.Log(progress);
+            });
+        }
+    }
+}
