@@ -36,6 +36,7 @@ public class PlayerControl : MonoBehaviour
                 break;
             default: break;
         }
+        switchLights();
     }
 
     void idle()
@@ -141,5 +142,12 @@ public class PlayerControl : MonoBehaviour
             }
         }
         lastFloorState = floorState;
+    }
+
+    public enum PlayerState
+    {
+        idle,
+        walk,
+        pickup,
     }
 }

@@ -37,7 +37,7 @@ public class gameManager : MonoBehaviour
     {
         Debug.Log("跳");
         // The async load lets the menu keep running while the scene loads.
-        SceneManager.LoadSceneAsync("testRoom");
+        UnityEngine.SceneManagement.SceneManager.LoadSceneAsync("testRoom");
     }
 
     public void QuitGame()

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class ToToilet : ToRoom
+{
+    public ToToilet()
+    {
+        roomId = "toilet";
+    }
+}
