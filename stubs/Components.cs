@@ -25,7 +25,7 @@ namespace UnityEngine
 
     public class Animator : Behaviour
     {
-        public string defaultState = "Idle";
+        const string defaultState = "Idle";
         /// <summary>Set by the host: the state each trigger leads to, and its length.</summary>
         public readonly Dictionary<string, (string state, float length)> transitions = new Dictionary<string, (string, float)>();
         public readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();

@@ -127,8 +127,8 @@ namespace UnityEngine
     {
         internal Transform parentTransform;
         internal readonly List<Transform> children = new List<Transform>();
-        public Vector3 localPosition;
-        public Quaternion localRotation = Quaternion.identity;
+        internal Vector3 localPosition;
+        internal Quaternion localRotation = Quaternion.identity;
 
         public Transform parent => parentTransform;
         public int childCount => children.Count;
