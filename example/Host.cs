@@ -44,6 +44,8 @@ public static class Host
         catch (IndexOutOfRangeException) { Console.WriteLine($"missing argument: {line}"); }
         catch (FormatException) { Console.WriteLine($"bad number: {line}"); }
         catch (ArgumentException e) { Console.WriteLine(e.Message); }
+        catch (NullReferenceException) { Console.WriteLine($"not in this scene: {line}"); }
+        catch (TargetInvocationException e) { Console.WriteLine($"{e.InnerException.GetType().Name}: {e.InnerException.Message} ({a[2]})"); }
     }
 
     static void Frames(int n)
