@@ -1,6 +1,5 @@
 // Stand-in for the Unity engine, not the engine itself: sphere colliders, rays and the camera's
 // projection, as plain as the scripts need.
-using System.Linq;
 
 namespace UnityEngine
 {
@@ -29,7 +28,7 @@ namespace UnityEngine
         {
             hitInfo = default;
             float best = float.MaxValue;
-            foreach (var c in Engine.Live().SelectMany(o => o.GetComponents<Collider>()))
+            foreach (var c in Engine.Live<Collider>())
             {
                 var to = c.transform.position - ray.origin;
                 float along = Vector3.Dot(to, ray.direction);
