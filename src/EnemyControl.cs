@@ -139,7 +139,7 @@ public class EnemyControl : MonoBehaviour
         {
             // Removes only this script. The enemy object stays in the scene.
             Destroy(this);
-            Destroy(Instantiate(deadEffect),2);
+            Destroy(Instantiate(deadEffect,transform.position,transform.rotation),2);
         }
     }
     
