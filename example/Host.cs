@@ -20,6 +20,8 @@ public static class Host
                 case "frames": Frames(Int(a[1])); break;
                 case "press": Hold(Key(a[1]), 1); break;
                 case "hold": Hold(Key(a[1]), Int(a[2])); break;
+                case "down": Input.SetKey(Key(a[1]), true); break;
+                case "up": Input.SetKey(Key(a[1]), false); break;
                 case "mouse":
                     Input.mouseX = Float(a[1]);
                     Frames(Int(a[2]));

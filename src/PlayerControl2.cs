@@ -94,9 +94,10 @@ public class PlayerControl2 : MonoBehaviour
         {
             // During the lockout a different key still fires at once; only repeating the same key
             // has to wait.
-            if (lastKey != curKey&& curKey!="None")
+            if (lastKey != curKey&& curKey!="None" && Event.current.type == EventType.KeyDown)
             {
                 isPressed = true;
+                cdTime = 1f;
                 updateKey();
                 lastKey = curKey;
             }

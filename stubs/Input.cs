@@ -60,11 +60,15 @@ namespace UnityEngine
         static float Axis(KeyCode a, KeyCode b) => GetKey(a) || GetKey(b) ? 1 : 0;
     }
 
+    public enum EventType { KeyDown, KeyUp, Repaint }
+
     public class Event
     {
         public KeyCode keyCode;
+        public EventType type;
 
-        /// <summary>In OnGUI: the key pressed this frame, else None.</summary>
-        public static Event current => new Event { keyCode = Input.down.FirstOrDefault() };
+        /// <summary>In OnGUI: the key pressed this frame, else the key released this frame, else a repaint with None.</summary>
+        public static Event current => Input.down.Count > 0 ? new Event { keyCode = Input.down.First(), type = EventType.KeyDown }
+            : new Event { keyCode = Input.up.FirstOrDefault(), type = Input.up.Count > 0 ? EventType.KeyUp : EventType.Repaint };
     }
 }
