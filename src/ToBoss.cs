@@ -2,9 +2,9 @@ using UnityEngine;
 
 public class ToBoss : MonoBehaviour
 {
-    private void OnTriggerEnter(Collider ohter)
+    private void OnTriggerEnter(Collider other)
     {
-        if (ohter.tag == "Player")
+        if (other.tag == "Player")
         {
             Debug.Log("进入房间");
             // LoadRoom saves the player position first, so the corridor can restore it on return.

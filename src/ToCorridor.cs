@@ -4,9 +4,9 @@ public class ToCorridor : MonoBehaviour
 {
     GameObject GameObject;
 
-    private void OnTriggerEnter(Collider ohter)
+    private void OnTriggerEnter(Collider other)
     {
-        if (ohter.tag == "Player")
+        if (other.tag == "Player")
         {
             Debug.Log("进入房间");
             // No position is saved here. The position stored when entering the room is what

@@ -4,9 +4,9 @@ public class ToRoom : MonoBehaviour
 {
     public string roomId;
 
-    private void OnTriggerEnter(Collider ohter)
+    private void OnTriggerEnter(Collider other)
     {
-        if (ohter.tag == "Player")
+        if (other.tag == "Player")
         {
             Debug.Log("进入房间");
             // LoadRoom saves the player position first, so the corridor can restore it on return.
