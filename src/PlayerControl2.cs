@@ -179,31 +179,31 @@ public class PlayerControl2 : MonoBehaviour
     void Fire()
     {
         // Parented to bulletPoint, so the spawned object moves with it while it stays a child.
-        GameObject bullet = Instantiate(bulletPrefab, bulletPoint.transform);
+        Instantiate(bulletPrefab, bulletPoint.transform);
     }
 
     void Shield()
     {
-        GameObject shield = Instantiate(shieldPrefab, sheildPoint);
+        Instantiate(shieldPrefab, sheildPoint);
     }
 
     void JS()
     {
-        GameObject skill = Instantiate(playerskill1, bulletPoint.transform);
+        Instantiate(playerskill1, bulletPoint.transform);
     }
 
     void Java()
     {
-        GameObject skill = Instantiate(playerskill2, bulletPoint.transform);
+        Instantiate(playerskill2, bulletPoint.transform);
     }
 
     void CS()
     {
-        GameObject skill = Instantiate(playerskill3, bulletPoint.transform);
+        Instantiate(playerskill3, bulletPoint.transform);
     }
 
     void Py()
     {
-        GameObject skill = Instantiate(playerskill4, bulletPoint.transform);
+        Instantiate(playerskill4, bulletPoint.transform);
     }
 }

@@ -46,7 +46,7 @@ public class PreviousAndNext : MonoBehaviour {
 			Destroy(currentInstance);
 		}
 
-		currentInstance = Instantiate(Prefab[number]) as GameObject;
+		currentInstance = Instantiate(Prefab[number]);
 
 	}
 }
