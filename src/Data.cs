@@ -83,7 +83,7 @@ public class Data : ManagerBase<Data>
             // One entry for each portal with a random room. The length of 15 must match the count
             // of such values in _index.
             RandomRoomIndex = new int[15];
-            for (int i = 0; i < 15; i++)
+            for (int i = 0; i < RandomRoomIndex.Length; i++)
             {
                 // Integer Range(0, 3) yields 0, 1 or 2, one index into the three room names.
                 RandomRoomIndex[i] = UnityEngine.Random.Range(0, 3);

@@ -114,7 +114,7 @@ public class PlayerControl : MonoBehaviour
             // Lights change only when the floor changes, not on every call.
             if (lastFloorState!=floorState)
             {
-                ManagerBase<LightManager>.Instance.changeLight(1);
+                ManagerBase<LightManager>.Instance.changeLight(floorState);
             }
         }
         else if (height >= 2 && height <= 5)
@@ -122,7 +122,7 @@ public class PlayerControl : MonoBehaviour
             floorState = 2;
             if (lastFloorState != floorState)
             {
-                ManagerBase<LightManager>.Instance.changeLight(2);
+                ManagerBase<LightManager>.Instance.changeLight(floorState);
             }
         }
         else if (height >=5 && height <= 8)
@@ -130,7 +130,7 @@ public class PlayerControl : MonoBehaviour
             floorState = 3;
             if (lastFloorState != floorState)
             {
-                ManagerBase<LightManager>.Instance.changeLight(3);
+                ManagerBase<LightManager>.Instance.changeLight(floorState);
             }
         }
         else if (height >= 8) 
@@ -138,7 +138,7 @@ public class PlayerControl : MonoBehaviour
             floorState = 4;
             if (lastFloorState != floorState)
             {
-                ManagerBase<LightManager>.Instance.changeLight(4);
+                ManagerBase<LightManager>.Instance.changeLight(floorState);
             }
         }
         lastFloorState = floorState;
