@@ -23,8 +23,8 @@ public class PlayerLogic : MonoBehaviour
     public bool fire_or_not;
     public bool shield_or_not;
     public float interval = 3f;
-    private float time1;
-    private float time2;
+    private float fireTimer;
+    private float shieldTimer;
     /******child2******/
 
     public AudioSource audioSource1;
@@ -77,11 +77,11 @@ public class PlayerLogic : MonoBehaviour
             // is ready again just over 3 seconds after the last shot.
             if (!this.fire_or_not)
             {
-                time1 += Time.deltaTime;
-                if (time1 > this.interval)
+                fireTimer += Time.deltaTime;
+                if (fireTimer > this.interval)
                 {
                     this.fire_or_not = true;
-                    time1 = 0;
+                    fireTimer = 0;
                 }
             }
         }
@@ -98,11 +98,11 @@ public class PlayerLogic : MonoBehaviour
         {
             if (!this.shield_or_not)
             {
-                time2 += Time.deltaTime;
-                if (time2 > this.interval)
+                shieldTimer += Time.deltaTime;
+                if (shieldTimer > this.interval)
                 {
                     this.shield_or_not = true;
-                    time2 = 0;
+                    shieldTimer = 0;
                 }
             }
         }
